@@ -1,27 +1,63 @@
 namespace DOCCAMERAOCXLib
 {
-    using System.Runtime.InteropServices;
+    using System;
 
-    internal sealed partial class _DDoccameraOcxEvents_EventProvider
+    internal sealed partial class _DDoccameraOcxEvents_EventProvider : _DDoccameraOcxEvents_Event, IDisposable
     {
-        /// <summary>
-        /// The cleanup that Dispose runs: under the provider's lock, each sink is unadvised by its
-        /// cookie and the connection point released. Nothing is held before Init has run.
-        /// </summary>
-        public void Finalize()
+        
+        private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+        
+        private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
+        
+        private System.Collections.ArrayList m_aEventSinkHelpers;
+        
+        private void Init()
         {
-            lock (this)
-            {
-                if (m_ConnectionPoint == null)
-                {
-                    return;
-                }
-                foreach (_DDoccameraOcxEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
-                {
-                    m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-                }
-                Marshal.ReleaseComObject(m_ConnectionPoint);
-            }
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint cp = null;
+            // Guid(byte[]) needs exactly 16 bytes, and its first three fields are read
+            // little-endian. This must stay the IID of the event interface, or FindConnectionPoint
+            // fails with a COMException.
+            Guid IID_Event = new System.Guid(new byte[] {
+                    (byte)53, 
+                    (byte)101, 
+                    (byte)112, 
+                    (byte)171, 
+                    (byte)163, 
+                    (byte)78, 
+                    (byte)249, 
+                    (byte)77, 
+                    (byte)161, 
+                    (byte)162, 
+                    (byte)124, 
+                    (byte)226, 
+                    (byte)190, 
+                    (byte)23, 
+                    (byte)202, 
+                    (byte)90});
+            // Through interop, a failing HRESULT here is thrown as an exception, so cp is never
+            // used after a failed lookup.
+            m_ConnectionPointContainer.FindConnectionPoint(ref IID_Event, out cp);
+            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(cp));
+            // Each Init starts a new sink list and drops any sinks held before.
+            m_aEventSinkHelpers = new System.Collections.ArrayList();
+        }
+        
+        /// <summary>
+        /// The cast throws InvalidCastException if the object can't act as a connection point
+        /// container. The connection point itself is looked up only in Init.
+        /// </summary>
+        public _DDoccameraOcxEvents_EventProvider(object container)
+        {
+            m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(container));
+        }
+        
+        /// <summary>
+        /// SuppressFinalize stops the collector from running the same cleanup a second time.
+        /// </summary>
+        public void Dispose()
+        {
+            this.Finalize();
+            GC.SuppressFinalize(this);
         }
     }
 }
