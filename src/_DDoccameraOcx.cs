@@ -9,7 +9,7 @@ namespace DOCCAMERAOCXLib {
     /// </summary>
     [GuidAttribute("995819D5-2AB1-4844-B6C8-8583423108E0")]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeLibTypeAttribute(((short)(4112)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
     [ComImportAttribute()]
     public interface _DDoccameraOcx {
         

@@ -8,7 +8,7 @@ namespace DOCCAMERAOCXLib {
     /// </summary>
     [GuidAttribute("AB706535-4EA3-4DF9-A1A2-7CE2BE17CA5A")]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeLibTypeAttribute(((short)(4112)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
     [ComImportAttribute()]
     public interface _DDoccameraOcxEvents {
     }

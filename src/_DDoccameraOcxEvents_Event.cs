@@ -6,7 +6,7 @@ namespace DOCCAMERAOCXLib {
     /// dispinterface and to the provider that advises sinks on the control's connection point.
     /// </summary>
     [ComEventInterfaceAttribute(typeof(_DDoccameraOcxEvents), typeof(_DDoccameraOcxEvents_EventProvider))]
-    [TypeLibTypeAttribute(((short)(16)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FHidden)]
     [ComVisibleAttribute(false)]
     public interface _DDoccameraOcxEvents_Event {
     }
