@@ -18,26 +18,26 @@ namespace DOCCAMERAOCXLib
             // little-endian. This must stay the IID of the event interface, or FindConnectionPoint
             // fails with a COMException.
             Guid IID_Event = new System.Guid(new byte[] {
-                    (byte)53, 
-                    (byte)101, 
-                    (byte)112, 
-                    (byte)171, 
-                    (byte)163, 
-                    (byte)78, 
-                    (byte)249, 
-                    (byte)77, 
-                    (byte)161, 
-                    (byte)162, 
-                    (byte)124, 
-                    (byte)226, 
-                    (byte)190, 
-                    (byte)23, 
-                    (byte)202, 
-                    (byte)90});
+                    53, 
+                    101, 
+                    112, 
+                    171, 
+                    163, 
+                    78, 
+                    249, 
+                    77, 
+                    161, 
+                    162, 
+                    124, 
+                    226, 
+                    190, 
+                    23, 
+                    202, 
+                    90});
             // Through interop, a failing HRESULT here is thrown as an exception, so cp is never
             // used after a failed lookup.
             m_ConnectionPointContainer.FindConnectionPoint(ref IID_Event, out cp);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(cp));
+            m_ConnectionPoint = cp;
             // Each Init starts a new sink list and drops any sinks held before.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }

@@ -21,7 +21,6 @@ namespace DOCCAMERAOCXLib
         /// </summary>
         internal _DDoccameraOcxEvents_SinkHelper()
         {
-            return;
         }
     }
 }
